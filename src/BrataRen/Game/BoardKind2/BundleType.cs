@@ -1,0 +1,5 @@
+namespace BrataRen.Game.BoardKind2 {
+	public enum BundleType {
+		Standard,
+	}
+}

@@ -1,0 +1,7 @@
+namespace BrataRen.Game.EventsKind2 {
+	[System.Serializable]
+	public class GeneratorItem {
+		public string object_id;
+		public float weight;
+	}
+}

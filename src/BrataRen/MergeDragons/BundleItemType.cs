@@ -1,0 +1,5 @@
+namespace BrataRen.MergeDragons {
+	public enum BundleItemType {
+		IN_GAME_ITEM,
+	}
+}

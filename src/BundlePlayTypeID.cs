@@ -1,0 +1,4 @@
+public enum BundlePlayTypeID
+{
+	Random,
+}

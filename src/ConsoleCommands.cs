@@ -1,0 +1,4 @@
+public static class ConsoleCommands
+{
+	public static bool TEST_SimulateAndroidBackButtonPress	;
+}

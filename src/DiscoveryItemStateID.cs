@@ -1,0 +1,7 @@
+public enum DiscoveryItemStateID
+{
+	Undiscovered,
+	SelectionAttemptedButFailed,
+	JustDiscoveredAndUnlockable,
+	Discovered,
+}

@@ -1,0 +1,5 @@
+public enum DiscoveryMenuTypeID
+{
+	Discovery,
+	ChainInfo,
+}

@@ -1,0 +1,7 @@
+public enum FacingDirectionID
+{
+	Left,
+	Right,
+	FlippingLeft,
+	FlippingRight,
+}

@@ -1,0 +1,6 @@
+public enum GameStateID
+{
+	WorldMap,
+	InLevel,
+	Home,
+}

@@ -1,0 +1,4 @@
+public enum GameTipTypeID
+{
+	Tip_ScreenDragLock,
+}

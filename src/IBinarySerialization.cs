@@ -1,0 +1,7 @@
+using BrataRen.MergeDragons;
+
+public interface IBinarySerialization
+{
+	void Write(GGBinaryWriter w);
+	void Read(GGBinaryReader r);
+}

@@ -1,0 +1,4 @@
+public interface IDetachable
+{
+	void Detach();
+}

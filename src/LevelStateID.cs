@@ -1,0 +1,6 @@
+public enum LevelStateID
+{
+	Loading,
+	Playing,
+	Complete,
+}
