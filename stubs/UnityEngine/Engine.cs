@@ -9,7 +9,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime;
-		public static float time;
 	}
 
 	public static class Random
@@ -41,7 +40,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Application.Report(message?.ToString(), LogType.Log); }
-		public static void LogWarning(object message) { Application.Report(message?.ToString(), LogType.Warning); }
 		public static void LogError(object message) { Application.Report(message?.ToString(), LogType.Error); }
 	}
 

@@ -45,7 +45,6 @@ namespace UnityEngine
 			foreach (Behaviour b in Running())
 				if (b.m_started)
 					b.Send("LateUpdate");
-			Time.time += deltaTime;
 			ProcessDestroys();
 		}
 

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine's Transform. Positions add up along the parents (a parent's rotation
 // and scale are not applied); rotation is kept as Euler angles, there being no renderer.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public sealed class Transform : Component, IEnumerable
+	public sealed class Transform : Component
 	{
 		internal Transform m_parent;
 		internal readonly List<Transform> m_children = new List<Transform>();
@@ -52,7 +51,6 @@ namespace UnityEngine
 
 		public int childCount { get { return m_children.Count; } }
 		public Transform GetChild(int index) { return m_children[index]; }
-		public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
 
 		/// <summary>
 		/// Euler angles in 0..360.
@@ -72,7 +70,6 @@ namespace UnityEngine
 		public Quaternion localRotation
 		{
 			get { return Quaternion.Euler(m_localEuler.x, m_localEuler.y, m_localEuler.z); }
-			set { localEulerAngles = value.eulerAngles; }
 		}
 
 		public void Rotate(float xAngle, float yAngle, float zAngle)
