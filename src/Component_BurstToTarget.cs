@@ -3,6 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Moves its object to the target at moveSpeed a second, after a short first kick whose size is
 /// burst times a random amount between min and max on each axis; the kick fades at burst a second.
+/// It stands still while the simulation is paused.
 /// </summary>
 public class Component_BurstToTarget : MonoBehaviour
 {
@@ -28,7 +29,7 @@ public class Component_BurstToTarget : MonoBehaviour
 	
 	void Update()
 	{
-		if (m_target == null || m_reachedTarget)
+		if (m_target == null || m_reachedTarget || Game.IsSimulationPaused())
 			return							;
 		transform.position = transform.position + m_kick * Time.deltaTime;
 		m_kick = Vector3.MoveTowards(m_kick, Vector3.zero, m_burst * Time.deltaTime);
