@@ -54,9 +54,9 @@ public class Component_NGUI_Button_ScrollLock : MonoBehaviour
     
     	// Read after the toggle, so true here means the lock was just turned on.
     	if(Game.Instance.ScrollLock_SavedState)
-        	Singleton<AudioManager>.Instance.Play(Singleton<AudioManager>.Instance.SFX_OptionToggleOff);
-    	else
         	Singleton<AudioManager>.Instance.Play(Singleton<AudioManager>.Instance.SFX_OptionToggleOn);
+    	else
+        	Singleton<AudioManager>.Instance.Play(Singleton<AudioManager>.Instance.SFX_OptionToggleOff);
 	}
 	
 	void ActivateScrollLock()
