@@ -12,4 +12,18 @@ public class ChanceBagTests : GameTest
 				b++;
 		Assert.InRange(b, 2800, 3200);
 	}
+
+	[Fact]
+	public void RemoveDropsPairAndWeightAndEmptyBagGivesDefault()
+	{
+		var bag = new ChanceBag<string>("a", 1f, "b", 1f);
+		ChanceBagPair<string> drawn = bag.RandomPair();
+		bag.Remove(drawn);
+		string other = drawn.Item == "a" ? "b" : "a";
+		for (int i = 0; i < 200; i++)
+			Assert.Equal(other, bag.Random());
+		bag.Remove(bag.RandomPair());
+		Assert.Null(bag.Random());
+		Assert.Null(new ChanceBag<string>().Random());
+	}
 }
