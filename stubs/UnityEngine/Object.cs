@@ -94,11 +94,12 @@ namespace UnityEngine
 					object value = f.GetValue(c);
 					if (value is Object o && !(o is null) && map.TryGetValue(o, out Object mapped))
 						f.SetValue(c, mapped);
-					else if (value is IList list && !(value is Array) && f.FieldType.IsGenericType)
+					else if (value is IList list)
 					{
-						var copyList = (IList)Activator.CreateInstance(f.FieldType);
-						foreach (object item in list)
-							copyList.Add(item is Object io && !(io is null) && map.TryGetValue(io, out Object m) ? m : item);
+						IList copyList = value is Array array ? (IList)array.Clone() : (IList)Activator.CreateInstance(f.FieldType, list);
+						for (int i = 0; i < copyList.Count; i++)
+							if (copyList[i] is Object io && !(io is null) && map.TryGetValue(io, out Object m))
+								copyList[i] = m;
 						f.SetValue(c, copyList);
 					}
 				}
