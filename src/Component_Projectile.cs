@@ -89,8 +89,7 @@ public class Component_Projectile : MonoBehaviour
 		m_maxLifetime.Update(Time.deltaTime)	;
 		if(m_maxLifetime.Done)
 			Kill()								;
-		
-		if(m_burstComponent.ReachedTarget())
+		else if(m_burstComponent.ReachedTarget())
 			HitTarget()							;
 	}
 	

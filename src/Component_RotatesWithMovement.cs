@@ -36,7 +36,7 @@ public class Component_RotatesWithMovement : MonoBehaviour
 	void Start()
 	{
 		m_drawnObject = GetComponent<DrawnObject>()					;
-		m_previousPosition		= m_drawnObject.transform.position	;
+		m_previousPosition		= m_drawnObject.Root.transform.position;
 		m_unflippedRotation		= m_drawnObject.transform.localRotation;
 	}
 	
@@ -109,7 +109,7 @@ public class Component_RotatesWithMovement : MonoBehaviour
 			// Snaps to exactly 180 rather than overshooting on a long frame.
 			if(yRotation + increment >= 180f)
 			{
-				m_drawnObject.transform.eulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, 180f, m_unflippedRotation.eulerAngles.z);
+				m_drawnObject.transform.localEulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, 180f, m_unflippedRotation.eulerAngles.z);
 	            m_facing = FacingDirectionID.Right											;
 				done = true																	;
 			}
@@ -120,7 +120,7 @@ public class Component_RotatesWithMovement : MonoBehaviour
 			increment *= -1																	;
 			if(yRotation + increment <= 0f)
 			{
-				m_drawnObject.transform.eulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, 0f, m_unflippedRotation.eulerAngles.z);
+				m_drawnObject.transform.localEulerAngles = new Vector3(m_unflippedRotation.eulerAngles.x, 0f, m_unflippedRotation.eulerAngles.z);
 	            m_facing = FacingDirectionID.Left											;
 				done = true																	;
 			}

@@ -232,9 +232,8 @@ public partial class Modal_TimedBonus : MonoBehaviour
     	string body = ScriptLocalization.Get(bodyStringName);
     	if(timedBonusType == TimedBonusType.ALARM)
     	{
-        	// Uses only the global reduction, unlike the offer text, which adds the clock's own
-        	// reduction.
-        	body = body.Replace("{SLEEPBONUS}", GGAlarmClockManager.GetSleepReduction().ToString());
+        	// Shows the global reduction plus the clock's own, as the offer text does.
+        	body = body.Replace("{SLEEPBONUS}", (GGAlarmClockManager.GetSleepReduction() + alarmClock.sleepReduction).ToString());
     	}
 
     	GuiManager.ShowModal_1Button(ScriptLocalization.Script.SuccessExclamation, 

@@ -141,6 +141,8 @@ public class SaveData_Level : IBinarySerialization {
 		// camera data:
 		if(readerFormat >= 2) {
 			m_cameraData = new SaveData_Camera(r);
+		} else {
+			m_cameraData = new SaveData_Camera();
 		}
 
 		// goal data:
@@ -154,6 +156,7 @@ public class SaveData_Level : IBinarySerialization {
 				} catch(Exception) {
 					GuiManager.ErrorMessage("Error loading goals for this level. Expected " + numGoals + " goals, but only found " + iGoal +
 						".\nWill let the rest of the goals reset to default data.");
+					readerFormat = 3; // the stream position is lost, so the later sections take their defaults
 					break;
 				}
 			}
@@ -199,12 +202,13 @@ public class SaveData_Level : IBinarySerialization {
 	}
 
 	/// <summary>
-	/// Only the timer gets a default. The director flags keep their current values, which are false
-	/// on a new instance.
+	/// The timer gets a default and the director is marked absent. The rewards flag keeps its current
+	/// value, which is false on a new instance.
 	/// </summary>
 	void FailedToLoadFormat_4_Data_UseDefaults() {
 		Timer newTimer = new Timer();
 		this.m_playTimeData = newTimer.GetSaveDataObject();
+		this.m_enemyDirector_exists = false;
 	}
 
 	void TryLoadFormat_6_Data(GGBinaryReader r) {

@@ -91,40 +91,50 @@ public class DataTests : GameTest
 		Assert.Equal(10, r.Read<int>());
 	}
 
-	static void WriteOld(GGBinaryWriter w, int format, int goals)
+	static void WriteOld(GGBinaryWriter w, int format, int goals, bool directorCutOff = false)
 	{
 		w.Write(format);
 		if (format >= 5)
 			w.Write(9);
 		w.Write(10); w.Write(4); w.Write(3); w.Write(0);
-		w.Write(1f); w.Write(1f); w.Write(2f); w.Write(goals);
+		if (format >= 2) {
+			w.Write(1f); w.Write(1f); w.Write(2f);
+		}
+		if (format >= 3)
+			w.Write(goals);
 		if (goals > 0)
 			new SaveData_Goal { m_goalID = "g" }.Write(w);
 		else if (format >= 4) {
-			w.Write(60f); w.Write(30f); w.Write(false); w.Write(true);
+			w.Write(60f); w.Write(30f); w.Write(directorCutOff);
+			if (!directorCutOff)
+				w.Write(true);
 		}
 	}
 
 	[Fact]
-	public void OlderFormatsReadWithDefaults()
+	public void OlderFormatsReadWithDefaultsAndWriteAgain()
 	{
-		foreach (int format in new[] { 3, 4, 5 }) {
+		foreach (int format in new[] { 1, 3, 4, 5 }) {
 			var save = new SaveData_Level(Reader(w => WriteOld(w, format, 0)));
-			Assert.Equal((10, 2f, format >= 5 ? 9 : -1), (save.m_currentPoints, save.m_cameraData.m_zoom, save.m_mapVersion));
+			Assert.Equal((10, format >= 2 ? 2f : 0f, format >= 5 ? 9 : -1), (save.m_currentPoints, save.m_cameraData.m_zoom, save.m_mapVersion));
 			Assert.Equal((format >= 4 ? 30f : 0f, format >= 4), (save.m_playTimeData.m_timeLeft, save.m_rewardsSavedToFile));
 			Assert.Equal((false, -1f, 0), (save.m_levelComplete, save.m_timeRemaining, save.m_numTimePurchases));
+			Assert.Equal(10, new SaveData_Level(Reader(save.Write)).m_currentPoints);
 		}
 		Assert.Empty(Errors);
 	}
 
 	[Fact]
-	public void GoalThatFailsIsReportedAndRestDefault()
+	public void SectionThatFailsIsReportedAndRestDefault()
 	{
-		var save = new SaveData_Level(Reader(w => WriteOld(w, 6, 2)));
+		var save = new SaveData_Level(Reader(w => WriteOld(w, 7, 2)));
 		Assert.Equal("g", Assert.Single(save.m_goals).m_goalID);
-		Assert.Contains("only found 1", Errors[0]);
-		Assert.Equal(3, Errors.Count);
-		Assert.Equal((0f, false, false), (save.m_playTimeData.m_length, save.m_rewardsSavedToFile, save.m_levelComplete));
+		Assert.Contains("only found 1", Assert.Single(Errors));
+		Assert.Equal((0f, false, false, -1f), (save.m_playTimeData.m_length, save.m_rewardsSavedToFile, save.m_levelComplete, save.m_timeRemaining));
+
+		save = new SaveData_Level(Reader(w => WriteOld(w, 5, 0, true)));
+		Assert.Contains("Format 4", Errors[1]);
+		Assert.False(new SaveData_Level(Reader(save.Write)).m_enemyDirector_exists);
 	}
 
 	[Fact]

@@ -209,7 +209,7 @@ public class ShopTests : GameTest
 		Assert.Contains("Analytics: alarm_funnel buyClick a1 g1", Logs);
 		Modal_TimedBonus.Event_PurchaseSuccess(m_ck);
 		var w = Object.FindObjectOfType<GuiManager.ModalWindow>();
-		Assert.Equal("Success!|Your dragons now sleep 5% shorter.|Awesome!", Text(w.m_title, w.m_body, Assert.Single(w.m_buttonLabels)));
+		Assert.Equal("Success!|Your dragons now sleep 8% shorter.|Awesome!", Text(w.m_title, w.m_body, Assert.Single(w.m_buttonLabels)));
 	}
 
 	[Fact]
