@@ -114,80 +114,68 @@ public class Component_NGUI_PremiumMenuScrollItem : MonoBehaviour
     /// </summary>
     private void Pay(string productId)
     {
-        bool DAILYPASS = productId.Equals("dailypass1");
-
-        if (DAILYPASS)
+        if (productId.Equals("dailypass1"))
         {
             CallPay(3, 30f, "VIP特权");
             return;
         }
 
-        bool MEDIUM = productId.Equals("medium");
-        if (MEDIUM)
+        if (productId.Equals("medium"))
         {
-            CallPay(4, (float)30f, "600宝石");// 600颗
+            CallPay(4, 30f, "600宝石");// 600颗
             return;
         }
-        bool MEDIUM2X = productId.Equals("medium2x");
-        if (MEDIUM2X)
+        if (productId.Equals("medium2x"))
         {
-            CallPay(5, (float)30f, "960宝石");// 960颗
+            CallPay(5, 30f, "960宝石");// 960颗
             return;
         }
-        bool TINY = productId.Equals("tiny");
-        if (TINY)
+        if (productId.Equals("tiny"))
         {
-            CallPay(6, (float)10f, "100宝石");// 100颗
+            CallPay(6, 10f, "100宝石");// 100颗
             return;
         }
-        bool TINY2X = productId.Equals("tiny2x");
-        if (TINY2X)
+        if (productId.Equals("tiny2x"))
         {
-            CallPay(7, (float)10f, "160宝石");// 160颗
+            CallPay(7, 10f, "160宝石");// 160颗
             return;
         }
-        bool SMALL = productId.Equals("small");
-        if (SMALL)
+        if (productId.Equals("small"))
         {
-            CallPay(8, (float)20f, "250宝石");// 250颗
+            CallPay(8, 20f, "250宝石");// 250颗
             return;
         }
-        bool SMALL2X = productId.Equals("small2x");
-        if (SMALL2X)
+        if (productId.Equals("small2x"))
         {
-            CallPay(9, (float)20f, "400宝石");// 400颗
+            CallPay(9, 20f, "400宝石");// 400颗
             return;
         }
-        bool LARGE = productId.Equals("large");
-        if (LARGE)
+        if (productId.Equals("large"))
         {
-            CallPay(10, (float)68f, "2000宝石");// 2000颗
+            CallPay(10, 68f, "2000宝石");// 2000颗
             return;
         }
-        bool LARGE2X = productId.Equals("large2x");
-        if (LARGE2X)
+        if (productId.Equals("large2x"))
         {
-            CallPay(11, (float)68f, "3200宝石");// 3200颗
+            CallPay(11, 68f, "3200宝石");// 3200颗
             return;
         }
-        bool VERYLARGE = productId.Equals("verylarge");
-        if (VERYLARGE)
+        if (productId.Equals("verylarge"))
         {
-            CallPay(12, (float)128f, "5600宝石");// 5600颗
+            CallPay(12, 128f, "5600宝石");// 5600颗
             return;
         }
-        bool VERYLARGE2X = productId.Equals("verylarge2x");
-        if (VERYLARGE2X)
+        if (productId.Equals("verylarge2x"))
         {
-            CallPay(13, (float)128f, "7200宝石");// 7200颗
+            CallPay(13, 128f, "7200宝石");// 7200颗
             return;
         }
     }
 
-    private void CallPay(int id, float price, string productId)
+    private void CallPay(int id, float price, string productName)
     {
         // jo stays null until Start has run.
-        jo.Call("pay", new object[] { id, price, productId });
+        jo.Call("pay", new object[] { id, price, productName });
     }
 
     AndroidJavaClass jc;
