@@ -242,11 +242,10 @@ public class MapData {
 			TiledTile destinationTile = null;
 			TiledTile addTile = null;
 
-			// Iterates [x][y] despite the loop variable names.
-			for(int iRow = 0; iRow < m_widthInCells; iRow++) {
-				for(int iCol = 0; iCol < m_heightInCells; iCol++) {
-					destinationTile = destinationTileData[iRow][iCol];
-					addTile	= addTileData[iRow][iCol];
+			for(int iCol = 0; iCol < m_widthInCells; iCol++) {
+				for(int iRow = 0; iRow < m_heightInCells; iRow++) {
+					destinationTile = destinationTileData[iCol][iRow];
+					addTile	= addTileData[iCol][iRow];
 
 					if(addTile == null) {
 						continue; // because they are not supposed to add a tile to this map. 
@@ -255,11 +254,11 @@ public class MapData {
 					// Tiles the base map already holds win over the overlay, and each conflict is
 					// reported.
 					if (destinationTile != null) {
-						GuiManager.ErrorMessage("Additive map " + additiveFileResource + " has a tile that conflicts with a tile in the destination on the " + currLayerID + " layer at location (" + iRow + ", " + iCol + ")");
+						GuiManager.ErrorMessage("Additive map " + additiveFileResource + " has a tile that conflicts with a tile in the destination on the " + currLayerID + " layer at location (" + iCol + ", " + iRow + ")");
 						continue; // don't overwrite intentionally placed tiles in the destination
 					}
 
-					destinationTileData[iRow][iCol] = addTile;
+					destinationTileData[iCol][iRow] = addTile;
 				}
 			}
 		}
