@@ -131,14 +131,12 @@ public class Component_RotatesWithMovement : MonoBehaviour
 			return																			;
 		}
 				
-		// Rotate adds to the current rotation, so increment is this frame's step and not an
-		// absolute angle.
 		if(!done)
-			SetYRotation(increment)	;
+			RotateAboutY(increment)	;
 	}
-	void SetYRotation(float newDegrees)
+	void RotateAboutY(float degrees)
 	{
-		m_drawnObject.transform.Rotate(0f, newDegrees, 0f);
+		m_drawnObject.transform.Rotate(0f, degrees, 0f);
 	}
 	void LateUpdate()
 	{
