@@ -89,7 +89,7 @@ public class HudTests : GameTest
 		Assert.InRange(life.GetTimer().TimeLeft, 1799f, 1800f);
 		Currencies.s_nextLifeTime = In(-1800);
 		PlayerLoop.SendApplicationPause(false);
-		Assert.Equal(5, Currencies.Lives);
+		Assert.Equal(Currencies.k_maxLives, Currencies.Lives);
 		Currencies.s_nextLifeTime = In(99.9);
 		life.Cheat_ApptChanged();
 		Assert.Equal(100f, life.GetTimer().TimeLeft);
